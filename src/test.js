@@ -1,0 +1,1 @@
+// The default script, run when the host names no file.
