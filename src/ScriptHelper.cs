@@ -7,7 +7,7 @@ using System.IO;
 
 namespace SydaDor.ScriptEngine
 {
-    public class ScriptHelper : SydaDor.Plugin.IScript
+    public class ScriptHelper : IScript
     {
         private V8ScriptEngine v8Engine;
         private string jsFile = "./test.js";
@@ -26,13 +26,12 @@ namespace SydaDor.ScriptEngine
                 // disk.
                 v8Engine.DocumentSettings.AccessFlags = DocumentAccessFlags.EnableFileLoading;
                 v8Engine.DefaultAccess = ScriptAccess.Full;
-                var assemblyHelper = AssemblyHelper.Instance;
-                var types = assemblyHelper.Load<IFunction>();
+                var types = AssemblyHelper.Instance.Load<IFunction>();
                 // Each loaded IFunction type is instantiated with its parameterless constructor
                 // and exposed to scripts under its class name.
                 foreach (var kv in types)
                 {
-                    var obj = (SydaDor.Plugin.IFunction)Activator.CreateInstance(kv.Value);
+                    var obj = Activator.CreateInstance(kv.Value);
                     v8Engine.AddHostObject(kv.Value.Name, obj);
                 }
             }
