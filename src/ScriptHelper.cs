@@ -62,8 +62,7 @@ namespace SydaDor.ScriptEngine
                     var doc = this.v8Engine.CompileDocument(file);
                     this.v8Engine.Execute(doc);
                 }
-                object result = this.v8Engine.Evaluate(script);//执行表达式
-                data = result.ToString();
+                data = this.v8Engine.Evaluate(script).ToString();//执行表达式
             }
             catch (Exception ex)
             {
