@@ -1,10 +1,11 @@
+using SydaDor.Plugin;
 using Weighing;
 using Weighing.BLL;
 using Weighing.Entity;
 
 namespace SydaDor.ScriptEngine
 {
-    public class Formula : SydaDor.Plugin.IFunction
+    public class Formula : IFunction
     {
         /// <summary>
         /// Returns zero when the customer has no agreed price for the goods.
@@ -33,8 +34,7 @@ namespace SydaDor.ScriptEngine
         public decimal GetOrderPrice(string planId)
         {
             // Zero is returned when the plan or its order is not found.
-            decimal price;
-            price = default;
+            decimal price = default;
             var order = GetOrder(planId);
             if (order != null)
             {
@@ -48,8 +48,7 @@ namespace SydaDor.ScriptEngine
         public decimal GetOrderAmount(string planId)
         {
             // Zero is returned when the plan or its order is not found.
-            decimal amount;
-            amount = default;
+            decimal amount = default;
             var order = GetOrder(planId);
             if (order != null)
             {
